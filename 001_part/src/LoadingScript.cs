@@ -1,0 +1,37 @@
+using UnityEngine;
+using System.Collections;
+
+[System.Serializable]
+public class LoadingScript : MonoBehaviour
+{
+	private string loadLevel ;
+	
+	// Use this for initialization
+	public virtual IEnumerator  Start () {
+		
+		// "LevelNumer" comes from the level select screen. Values 1 to 4 map to the four gameplay
+		// scenes, which load in the background.
+		int use = PlayerPrefs.GetInt("LevelNumer");
+		
+		if(use == 1)
+		{
+			loadLevel = "gamePlayScene 1" ;
+		}
+		else if(use == 2)
+		{
+			loadLevel = "gamePlayScene 2";
+		}
+		else if(use == 3)
+		{
+			loadLevel = "gamePlayScene 3";
+		}
+		else if(use == 4)
+		{
+			loadLevel = "gamePlayScene 4";
+		}
+		
+		AsyncOperation async = Application.LoadLevelAsync(loadLevel);
+		yield return async;
+	}
+	
+}
