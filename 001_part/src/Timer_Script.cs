@@ -53,13 +53,14 @@ public class Timer_Script : MonoBehaviour
     public static UnityScript.Lang.Array timePositionArray = new UnityScript.Lang.Array();
     
     /// <summary>
-    /// Static timers survive scene reloads, so the race clock, start flag and rank table are reset
-    /// here. countDown 4 shows 03, 02, 01, then GO.
+    /// Static timers survive scene reloads, so the race clock, the player's and rivals' timers, the
+    /// start flag and rank table are reset here. countDown 4 shows 03, 02, 01, then GO.
     /// </summary>
     public virtual void Start()
     {
         Timer_Script.hashTemp.Clear();
         Timer_Script.timer = 0;
+        Timer_Script.player_Timer = Timer_Script.enemy1_Timer = Timer_Script.enemy2_Timer = Timer_Script.enemy3_Timer = Timer_Script.enemy4_Timer = Timer_Script.enemy5_Timer = 0;
         this.countDown = 4f;
         Time.timeScale = (float)1;
         Timer_Script.startRace = false;

@@ -248,7 +248,7 @@ virtual public void  wrongWayIndication (){
 	if(Vector3.Dot(checkPointsArray[player_checkPoint].transform.forward,playerCarArray[PlayerPrefs.GetInt("SelectedPlayerCar")-1].transform.forward) >= 0)
 		wrongWayText=string.Empty;
 	else
-		wrongWayText=string.Empty;
+		wrongWayText="Wrong Way";
 }
 
 virtual public void  OnGUI (){
