@@ -62,14 +62,11 @@ namespace UnityEngine
 		/// <summary>Destroys every object not kept by DontDestroyOnLoad, then builds the scene.</summary>
 		public static void Load(int index)
 		{
-			foreach (var gone in objects.Where(o => !o.kept).ToArray())
-			{
-				foreach (var behaviour in gone.parts.OfType<MonoBehaviour>())
-					Call(behaviour, "OnDestroy");
-				objects.Remove(gone);
-				components.RemoveAll(c => c.gameObject == gone);
-			}
-			coroutines.RemoveAll(c => !objects.Contains(c.Key.gameObject));
+			foreach (var behaviour in components.OfType<MonoBehaviour>().Where(b => !b.gameObject.kept).ToArray())
+				Call(behaviour, "OnDestroy");
+			objects.RemoveAll(o => !o.kept);
+			components.RemoveAll(c => !c.gameObject.kept);
+			coroutines.RemoveAll(c => !c.Key.gameObject.kept);
 			if (operation != null)
 				operation.isDone = true;
 			operation = null;
