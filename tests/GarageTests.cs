@@ -29,6 +29,23 @@ public class GarageTests : Play
 	}
 
 	[Fact]
+	public void AReturnVisitWithCarSixSavedActsOnNoContactOfTheLastVisit()
+	{
+		PlayerPrefs.SetInt("SelectedPlayerCar", 5);
+		Do("frames 2", RightButton, "collide Target1", Next, "collide Target2", LeftButton, RightButton, "frames 2");
+		Assert.Equal(6, PlayerPrefs.GetInt("SelectedPlayerCar"));
+		Assert.True(Named("GarageCar6").activeSelf);
+		Do("collide Target1", Previous);
+		Assert.True(Named("GarageCar5").activeSelf);
+		Do("collide Target2");
+		Assert.False(Named("GarageCar6").activeSelf);
+		Assert.Equal(5, PlayerPrefs.GetInt("SelectedPlayerCar"));
+		Do("collide Target1", Next, "collide Target2");
+		Assert.False(Named("GarageCar5").activeSelf);
+		Assert.Equal(6, PlayerPrefs.GetInt("SelectedPlayerCar"));
+	}
+
+	[Fact]
 	public void TheSavedShowcaseCarDrivesInGearUntilTheFirstTargetFreezesIt()
 	{
 		PlayerPrefs.SetInt("SelectedPlayerCar", 4);

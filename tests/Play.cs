@@ -20,7 +20,6 @@ public abstract class Play
 		// A new run starts with these statics at their first values; no scene sets them back.
 		PlayerCar_Script.disableControls = false;
 		GarageCar_Script.freezeCar = false;
-		GarageTarget2Controller_Script1.setTriggerOFF = false;
 		CameraSmoothFollow_Script.distance = 25;
 		CameraSmoothFollow_Script.height = 8;
 		Game.Start();

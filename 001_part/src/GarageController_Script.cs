@@ -40,8 +40,11 @@ public class GarageController_Script : UnityEngine.MonoBehaviour
         this.startUpSoundController = ( StartUpSoundController_Script ) UnityEngine.Object.FindObjectOfType ( typeof ( StartUpSoundController_Script ) ) ;
         this.currentGarageCar = ( GarageCar_Script ) UnityEngine.Object.FindObjectOfType ( typeof ( GarageCar_Script ) ) ;
         // Next and Previous stay inactive until a car collides with
-        // GarageTarget1Controller_Script, which sets this flag back to true.
+        // GarageTarget1Controller_Script, which sets this flag back to true. The static Target2
+        // flag is cleared too, so a visit starts as the first one does and does not act on the
+        // last visit's contact.
         isNotDisableFunction = false;
+        GarageTarget2Controller_Script1.setTriggerOFF = false;
     }
     public virtual void  Update (  )
     {
