@@ -31,6 +31,23 @@ public class ResultsTests : Play
 	}
 
 	[Fact]
+	public void ResultsLookUpTheirPauseControllerBeforeShowingTheInterstitialWhenTheSceneLeavesItUnassigned()
+	{
+		Race();
+		Do(Cross, Cross);
+		// The third crossing loads the results at the end of its frame; their Start runs in the next.
+		string results = Output(() =>
+		{
+			Named("FinishLine").SendMessage("OnTriggerEnter", GameObject.FindGameObjectWithTag("playerCar").collider);
+			Player.Frame();
+			Named("GameOverController").GetComponent<GameOverController_Script>().pauseCotroller = null;
+			Player.Frame();
+		});
+		Assert.Contains("AdMob: interstitial shown", results);
+		Assert.Contains("\"Level 2 Unlocked\"", Drawn);
+	}
+
+	[Fact]
 	public void EachLevelUnlocksTheNextOnlyFromItsPlace()
 	{
 		PlayerPrefs.SetInt("SelectedPlayerCar", 1);

@@ -19,6 +19,8 @@ public class GameOverController_Script : UnityEngine.MonoBehaviour
     }
     public virtual void  Start (  )
     {
+        // The pause controller is looked up first: levelUnlockingManagment shows its interstitial.
+        pauseCotroller = ( PauseController_Script )UnityEngine.Object.FindObjectOfType ( typeof ( PauseController_Script ) ) ;
         // The player's rank and level unlocks are worked out once, when the results scene starts.
         levelUnlockingManagment ( ) ;
         // Each display flag is created as 1 only when missing. OnDestroy sets it to 0 after its
@@ -47,7 +49,6 @@ public class GameOverController_Script : UnityEngine.MonoBehaviour
         {
             UnityEngine.PlayerPrefs.SetInt ( "displayUnlockedLevel4" , 1 ) ;
         }
-        pauseCotroller = ( PauseController_Script )UnityEngine.Object.FindObjectOfType ( typeof ( PauseController_Script ) ) ;
     }
     public virtual void  Update (  )
     {
