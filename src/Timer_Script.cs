@@ -62,7 +62,7 @@ public class Timer_Script : MonoBehaviour
         Timer_Script.timer = 0;
         Timer_Script.player_Timer = Timer_Script.enemy1_Timer = Timer_Script.enemy2_Timer = Timer_Script.enemy3_Timer = Timer_Script.enemy4_Timer = Timer_Script.enemy5_Timer = 0;
         this.countDown = 4f;
-        Time.timeScale = (float)1;
+        Time.timeScale = 1;
         Timer_Script.startRace = false;
     }
     
@@ -81,10 +81,10 @@ public class Timer_Script : MonoBehaviour
     
     public virtual void OnGUI()
     {
-        this.scale.x = (float)Screen.width / this.originalWidth;
-        this.scale.y = (float)Screen.height / this.originalHeight;
+        this.scale.x = Screen.width / this.originalWidth;
+        this.scale.y = Screen.height / this.originalHeight;
         this.scale.z = 1;
-        Matrix4x4 temp_matrix = GUI.matrix;
+        Matrix4x4 svMat = GUI.matrix;
         // Scales every Rect from the 1024x768 layout; e.g. 2048x1536 doubles all sizes. The matrix
         // is restored at the end.
         GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, this.scale);
@@ -117,7 +117,7 @@ public class Timer_Script : MonoBehaviour
         {
             GUI.Label(new Rect(700, 60, 200, 200), "00:00:00", this.timerStyle);
         }
-        GUI.matrix = temp_matrix;
+        GUI.matrix = svMat;
     }
     
     /// <summary>
