@@ -84,18 +84,15 @@ public class GameOverController_Script : UnityEngine.MonoBehaviour
         // they draw on top of each other.
         if ( UnityEngine.PlayerPrefs.GetInt ("displayUnlockedLevel2") == 1 && UnityEngine.PlayerPrefs.GetInt ("UnlockedLevel2") == 1 )
         {
-            string text = "Level 2 Unlocked";
-            UnityEngine.GUI.Label ( new UnityEngine.Rect ( 110 , 580 , 400 , 400 ) , text , this.labelsSyle ) ;
+            UnityEngine.GUI.Label ( new UnityEngine.Rect ( 110 , 580 , 400 , 400 ) , "Level 2 Unlocked" , this.labelsSyle ) ;
         }
         if ( UnityEngine.PlayerPrefs.GetInt ("displayUnlockedLevel3") == 1 && UnityEngine.PlayerPrefs.GetInt ("UnlockedLevel3") == 1 )
         {
-            string text2 = "Level 3 Unlocked";
-            UnityEngine.GUI.Label ( new UnityEngine.Rect ( 110 , 580 , 400 , 400 ) , text2 , this.labelsSyle ) ;
+            UnityEngine.GUI.Label ( new UnityEngine.Rect ( 110 , 580 , 400 , 400 ) , "Level 3 Unlocked" , this.labelsSyle ) ;
         }
         if ( UnityEngine.PlayerPrefs.GetInt ("displayUnlockedLevel4") == 1 && UnityEngine.PlayerPrefs.GetInt ("UnlockedLevel4") == 1 )
         {
-            string text3 = "Level 4 Unlocked";
-            UnityEngine.GUI.Label ( new UnityEngine.Rect ( 110 , 580 , 400 , 400 ) , text3 , this.labelsSyle ) ;
+            UnityEngine.GUI.Label ( new UnityEngine.Rect ( 110 , 580 , 400 , 400 ) , "Level 4 Unlocked" , this.labelsSyle ) ;
         }
         // Six rows are drawn 45 units apart, one per finishing place, so timePositionArray must
         // hold at least six entries. Each entry is formatted as a time here.
