@@ -81,28 +81,28 @@ public class GarageCar_Script : UnityEngine.MonoBehaviour
     {
         // Only values 1 to 6 change the centre of mass. Any other value, including 0 for a missing
         // key, leaves the rigidbody's own centre.
-        int num = UnityEngine.PlayerPrefs.GetInt ("SelectedPlayerCar");
-        if ( num == 1 )
+        int carNumberValue = UnityEngine.PlayerPrefs.GetInt ("SelectedPlayerCar");
+        if ( carNumberValue == 1 )
         {
             this.rigidbody.centerOfMass = new UnityEngine.Vector3 (0.03f, 0, 0);
         }
-        else if ( num == 2 )
+        else if ( carNumberValue == 2 )
         {
             this.rigidbody.centerOfMass = new UnityEngine.Vector3 (-0.038f, 0.1f, 0);
         }
-        else if ( num == 3 )
+        else if ( carNumberValue == 3 )
         {
             this.rigidbody.centerOfMass = new UnityEngine.Vector3 (0.03f, 0.1f, 0);
         }
-        else if ( num == 4 )
+        else if ( carNumberValue == 4 )
         {
             this.rigidbody.centerOfMass = new UnityEngine.Vector3 (-0.085f, 0.1f, 0);
         }
-        else if ( num == 5 )
+        else if ( carNumberValue == 5 )
         {
             this.rigidbody.centerOfMass = new UnityEngine.Vector3 (-0.052f, 0.1f, 0);
         }
-        else if ( num == 6 )
+        else if ( carNumberValue == 6 )
         {
             this.rigidbody.centerOfMass = new UnityEngine.Vector3 (0.03f, 0, 0);
         }

@@ -11,21 +11,21 @@ public class LoadingScript : MonoBehaviour
 		
 		// "LevelNumer" comes from the level select screen. Values 1 to 4 map to the four gameplay
 		// scenes, which load in the background.
-		int use = PlayerPrefs.GetInt("LevelNumer");
+		int levelNumber = PlayerPrefs.GetInt("LevelNumer");
 		
-		if(use == 1)
+		if(levelNumber == 1)
 		{
 			loadLevel = "gamePlayScene 1" ;
 		}
-		else if(use == 2)
+		else if(levelNumber == 2)
 		{
 			loadLevel = "gamePlayScene 2";
 		}
-		else if(use == 3)
+		else if(levelNumber == 3)
 		{
 			loadLevel = "gamePlayScene 3";
 		}
-		else if(use == 4)
+		else if(levelNumber == 4)
 		{
 			loadLevel = "gamePlayScene 4";
 		}
